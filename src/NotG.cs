@@ -329,7 +329,7 @@ namespace MøllBitBoard{
 						pieceNeighbours[j,1]=onePiece[13];
 						numberOfTwoPNb[j]=6;
 						twoPieceNb[j,0]=onePiece[4] | onePiece[1];
-						twoPieceNb[j,1]=onePiece[4] | onePiece[5];
+						twoPieceNb[j,1]=onePiece[4] | onePiece[3];
 						twoPieceNb[j,2]=onePiece[4] | onePiece[7];
 						twoPieceNb[j,3]=onePiece[13] | onePiece[12];
 						twoPieceNb[j,4]=onePiece[13] | onePiece[14];
@@ -638,7 +638,7 @@ namespace MøllBitBoard{
 						numberOfTwoPNb[j]=4;
 						twoPieceNb[j,0]=onePiece[22] | onePiece[21];
 						twoPieceNb[j,1]=onePiece[22] | onePiece[19];
-						twoPieceNb[j,2]=onePiece[14] | onePiece[23];
+						twoPieceNb[j,2]=onePiece[14] | onePiece[13];
 						twoPieceNb[j,3]=onePiece[14] | onePiece[2];
 						pieceMills[j,0]=onePiece[j] | onePiece[2] | onePiece[14];
 						pieceMills[j,1]=onePiece[j] | onePiece[21] | onePiece[22];
