@@ -54,7 +54,7 @@ namespace MøllBitBoard.Tests
 
         public static void Click(Form form, string button)
         {
-            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+            Find<Button>(form, button).PerformClick();
         }
 
         public static T Find<T>(Form form, string name) where T : Control
