@@ -788,13 +788,14 @@ namespace MøllBitBoard
         /// <summary>
         /// Checks the fields in this order: time, then piece move time, then depth. The first
         /// failure shows a message and returns without setting DialogResult, so the dialog stays
-        /// open. A value that passed before the failure has already been stored. For example, a
-        /// valid time with a bad depth leaves t updated.
+        /// open. The values are stored only when all three pass, so a valid time with a bad depth
+        /// leaves t as it was.
         /// </summary>
         private void oKButton1_Click(object sender, EventArgs e)
         {
 
             double temp;
+            double tempPMT;
             int temp2;
 
             Exception erT = null;
@@ -820,13 +821,11 @@ namespace MøllBitBoard
                 MessageBox.Show("Value can not be less than 0,01", "Time in seconds");
                 return;
             }
-            else
-                t = temp;
 
 
             try
             {
-                temp = Convert.ToDouble(pieceMoveTimetextBox1.Text);
+                tempPMT = Convert.ToDouble(pieceMoveTimetextBox1.Text);
             }
             catch (Exception convE)
             {
@@ -835,15 +834,12 @@ namespace MøllBitBoard
                 return;
             }
 
-            if (temp < .01)
+            if (tempPMT < .01)
             {
                 MessageBox.Show("Value can not be less than 0,1", "Piece move time in seconds");
                 return;
             }
 
-
-            // Narrowed to float. The check above ran on the double value.
-            aPMTime = (float)temp;
 
             try
             {
@@ -866,6 +862,10 @@ namespace MøllBitBoard
             }
             else
                 d = temp2;
+
+            t = temp;
+            // Narrowed to float. The check above ran on the double value.
+            aPMTime = (float)tempPMT;
 
             // Setting DialogResult on a modal form closes it, and ShowDialog returns OK.
             DialogResult = DialogResult.OK;

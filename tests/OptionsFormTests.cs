@@ -111,13 +111,13 @@ namespace MøllBitBoard.Tests
         }
 
         [Theory]
-        [InlineData("x", "0.2", "4", "Time in seconds", 1.5, 0.5F)]
-        [InlineData("0.005", "0.2", "4", "Time in seconds", 1.5, 0.5F)]
-        [InlineData("2", "y", "4", "Piece move time", 2.0, 0.5F)]
-        [InlineData("2", "0.005", "4", "Piece move time in seconds", 2.0, 0.5F)]
-        [InlineData("2", "0.2", "0", "Depth in ply", 2.0, 0.2F)]
-        [InlineData("2", "0.2", "3.5", "Depth in ply", 2.0, 0.2F)]
-        public void OkWithBadInputKeepsTheDialogOpen(string time, string pieceMoveTime, string depth, string title, double storedTime, float storedPieceMoveTime)
+        [InlineData("x", "0.2", "4", "Time in seconds")]
+        [InlineData("0.005", "0.2", "4", "Time in seconds")]
+        [InlineData("2", "y", "4", "Piece move time")]
+        [InlineData("2", "0.005", "4", "Piece move time in seconds")]
+        [InlineData("2", "0.2", "0", "Depth in ply")]
+        [InlineData("2", "0.2", "3.5", "Depth in ply")]
+        public void OkWithBadInputKeepsTheDialogOpen(string time, string pieceMoveTime, string depth, string title)
         {
             using (OptionsForm form = Shown())
             {
@@ -126,8 +126,8 @@ namespace MøllBitBoard.Tests
 
                 Assert.Equal(new[] { title }, titles);
                 Assert.Equal(DialogResult.None, form.DialogResult);
-                Assert.Equal(storedTime, form.time);
-                Assert.Equal(storedPieceMoveTime, form.animatePMTime);
+                Assert.Equal(1.5, form.time);
+                Assert.Equal(0.5F, form.animatePMTime);
                 Assert.Equal(3, form.depth);
             }
         }
