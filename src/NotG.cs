@@ -663,8 +663,7 @@ namespace MøllBitBoard{
 		/// </summary>
 		private uint rand32()
 		{ 
-			uint tmpUInt=rand16()*65536u+rand16();
-			return tmpUInt;
+			return rand16()*65536u+rand16();
 		}
 		/// <summary>
 		/// Joins two 32-bit values in the same way, multiplying the first by 2^32 so it becomes the
@@ -672,14 +671,11 @@ namespace MøllBitBoard{
 		/// </summary>
 		private ulong rand64()
 		{
-			ulong tmpUInt=((ulong)rand32()*4294967296)+(ulong)rand32();
-			return tmpUInt;
+			return ((ulong)rand32()*4294967296)+rand32();
 		}
 		
 		private float fRand(){
-			float temp;
-			temp=(float)(Module1.rand()/32768.0);
-			return temp;
+			return (float)(Module1.rand()/32768.0);
 		}
 
 		/// <summary>
@@ -711,7 +707,6 @@ namespace MøllBitBoard{
 			int i;
 			System.IO.BinaryWriter  binWriter1 = null;
 			int lastBackSlashPos;
-			Exception ex = null;
 			System.IO.FileStream FStr=null;
 			int tablesize=1<<gameOptions.log2HashTableSize;
 			try
@@ -727,8 +722,7 @@ namespace MøllBitBoard{
 			}
 			catch(Exception e)
 			{
-				ex=e;
-				MessageBox.Show(ex.ToString(), "WriteHashTable");  
+				MessageBox.Show(e.ToString(), "WriteHashTable");  
 				return;
 			}
 			// Writes every slot, empty ones included, so the file always holds exactly tablesize
@@ -748,7 +742,6 @@ namespace MøllBitBoard{
 			String pathTable=null;
 			System.IO.BinaryReader  binReader1;
 			int lastBackSlashPos,i;            
-			Exception ex=null; 
 			System.IO.FileStream FStr=null;
 			binReader1 = null;
 			int tablesize=1<<gameOptions.log2HashTableSize;
@@ -777,8 +770,7 @@ namespace MøllBitBoard{
 				}
 				catch(Exception e)
 				{
-					ex=e;
-					MessageBox.Show(ex.ToString(), "ReadHashTable");
+					MessageBox.Show(e.ToString(), "ReadHashTable");
 					binReader1.Close();
 					System.IO.File.Delete(pathTable);
 					return;
@@ -814,17 +806,12 @@ namespace MøllBitBoard{
 		/// </summary>
 		private void SortTheGeneratedListOfMoves(ArrayList gMoves, bool turn)
 		{
-			myfloatComparerClass MfcC = null;
-			nMyfloatComparerClass NMfcC=null;
-			MfcC = null;
 			if(turn==false)
 			{
-				NMfcC=new nMyfloatComparerClass();
-				gMoves.Sort(NMfcC);
+				gMoves.Sort(new nMyfloatComparerClass());
 			}
 			else
-			{	MfcC=new myfloatComparerClass();
-				gMoves.Sort(MfcC);
+			{	gMoves.Sort(new myfloatComparerClass());
 			}
 		}
 		/// <summary>
