@@ -761,14 +761,11 @@ namespace MøllBitBoard
 
             // The numbers are formatted with the current culture. That matches the Convert calls
             // in oKButton1_Click, so a value round-trips in the same locale.
-            double tempT = t;
-            timeTextBox1.Text = tempT.ToString();
+            timeTextBox1.Text = t.ToString();
 
-            int tempD = d;
-            depthTextBox2.Text = tempD.ToString();
+            depthTextBox2.Text = d.ToString();
 
-            float tempaPMT = aPMTime;
-            pieceMoveTimetextBox1.Text = tempaPMT.ToString();
+            pieceMoveTimetextBox1.Text = aPMTime.ToString();
 
 
             boardbutton1.BackColor = gameColors.boardColor;
@@ -798,10 +795,6 @@ namespace MøllBitBoard
             double tempPMT;
             int temp2;
 
-            Exception erT = null;
-            Exception erD = null;
-            Exception erPMT = null;
-
             try
             {
                 // Uses the current culture, so the decimal separator may be a comma. Empty or
@@ -810,8 +803,7 @@ namespace MøllBitBoard
             }
             catch (Exception convE)
             {
-                erT = convE;
-                MessageBox.Show(erT.Message, "Time in seconds");
+                MessageBox.Show(convE.Message, "Time in seconds");
                 return;
             }
 
@@ -829,8 +821,7 @@ namespace MøllBitBoard
             }
             catch (Exception convE)
             {
-                erPMT = convE;
-                MessageBox.Show(erPMT.Message, "Piece move time"); ;
+                MessageBox.Show(convE.Message, "Piece move time");
                 return;
             }
 
@@ -849,8 +840,7 @@ namespace MøllBitBoard
             }
             catch (Exception convE)
             {
-                erD = convE;
-                MessageBox.Show(erD.Message, "Depth in ply");
+                MessageBox.Show(convE.Message, "Depth in ply");
                 return;
             }
 
@@ -955,11 +945,8 @@ namespace MøllBitBoard
         /// </summary>
         private void boardbutton1_Click(object sender, EventArgs e)
         {
-            ColorDialog colorDialog1 = null;
-            
-            colorDialog1 = new ColorDialog();
+            ColorDialog colorDialog1 = new ColorDialog();
 
-            colorDialog1.Color = gameColors.boardColor;
             colorDialog1.AllowFullOpen = true;
             colorDialog1.FullOpen = true;
             colorDialog1.Color = gameColors.boardColor;
@@ -967,8 +954,7 @@ namespace MøllBitBoard
 
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Color temp = colorDialog1.Color;
-                gameColors.boardColor = temp;
+                gameColors.boardColor = colorDialog1.Color;
                 boardbutton1.BackColor = gameColors.boardColor;
             }
 
@@ -976,9 +962,7 @@ namespace MøllBitBoard
 
         private void linesbutton1_Click(object sender, EventArgs e)
         {
-            ColorDialog colorDialog1 = null;
-
-            colorDialog1 = new ColorDialog();
+            ColorDialog colorDialog1 = new ColorDialog();
             
             colorDialog1.AllowFullOpen = true;
             colorDialog1.FullOpen = true;
@@ -987,8 +971,7 @@ namespace MøllBitBoard
 
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Color temp = colorDialog1.Color;
-                gameColors.linesColor = temp;
+                gameColors.linesColor = colorDialog1.Color;
                 linesbutton1.BackColor = gameColors.linesColor;
             }
 
@@ -996,9 +979,7 @@ namespace MøllBitBoard
 
         private void whitePButton1_Click(object sender, EventArgs e)
         {
-            ColorDialog colorDialog1 = null;
-
-            colorDialog1 = new ColorDialog();
+            ColorDialog colorDialog1 = new ColorDialog();
             
             colorDialog1.AllowFullOpen = true;
             colorDialog1.FullOpen = true;
@@ -1007,17 +988,14 @@ namespace MøllBitBoard
 
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Color temp = colorDialog1.Color;
-                gameColors.whiteColor = temp;
+                gameColors.whiteColor = colorDialog1.Color;
                 whitePButton1.BackColor = gameColors.whiteColor;
             }
         }
 
         private void whiteRbutton1_Click(object sender, EventArgs e)
         {
-            ColorDialog colorDialog1 = null;
-
-            colorDialog1 = new ColorDialog();
+            ColorDialog colorDialog1 = new ColorDialog();
             
             colorDialog1.AllowFullOpen = true;
             colorDialog1.FullOpen = true;
@@ -1026,8 +1004,7 @@ namespace MøllBitBoard
 
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Color temp = colorDialog1.Color;
-                gameColors.whiteRimColor = temp;
+                gameColors.whiteRimColor = colorDialog1.Color;
                 whiteRbutton1.BackColor = gameColors.whiteRimColor;
             }
 
@@ -1035,9 +1012,7 @@ namespace MøllBitBoard
 
         private void blackPButton1_Click(object sender, EventArgs e)
         {
-            ColorDialog colorDialog1 = null;
-
-            colorDialog1 = new ColorDialog();
+            ColorDialog colorDialog1 = new ColorDialog();
             
             colorDialog1.AllowFullOpen = true;
             colorDialog1.FullOpen = true;
@@ -1046,17 +1021,14 @@ namespace MøllBitBoard
 
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Color temp = colorDialog1.Color;
-                gameColors.blackColor = temp;
+                gameColors.blackColor = colorDialog1.Color;
                 blackPButton1.BackColor = gameColors.blackColor;
             }
         }
 
         private void blackRButton1_Click(object sender, EventArgs e)
         {
-            ColorDialog colorDialog1 = null;
-
-            colorDialog1 = new ColorDialog();
+            ColorDialog colorDialog1 = new ColorDialog();
             
             colorDialog1.AllowFullOpen = true;
             colorDialog1.FullOpen = true;
@@ -1065,8 +1037,7 @@ namespace MøllBitBoard
 
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Color temp = colorDialog1.Color;
-                gameColors.blackRimColor = temp;
+                gameColors.blackRimColor = colorDialog1.Color;
                 blackRButton1.BackColor = gameColors.blackRimColor;
             }
         }
